@@ -1,0 +1,9 @@
+namespace GameLogic
+{
+	public class CrystalSet : SetInfo1<CrystalSet>
+	{
+		public CrystalSet(int count) : base(count)
+		{
+		}
+	}
+}

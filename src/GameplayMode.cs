@@ -1,0 +1,10 @@
+namespace GameLogic
+{
+	public enum GameplayMode
+	{
+		Unsellected,
+		Easy,
+		Normal,
+		Expert
+	}
+}

@@ -1,0 +1,8 @@
+namespace GameLogic
+{
+  public interface IPuzzleGridManager
+  {
+    void OnUpdate(float elapse);
+    void Destroy();
+  }
+}

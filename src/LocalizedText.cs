@@ -1,0 +1,8 @@
+namespace DataBaseLib
+{
+	public class LocalizedText
+	{
+		public LocalizedTextType Type;
+		public string Text;
+	}
+}

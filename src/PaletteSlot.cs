@@ -1,0 +1,9 @@
+namespace GameLogic
+{
+	public class PaletteSlot : SetInfo1<PaletteSlot>
+	{
+		public PaletteSlot(int count) : base(count)
+		{
+		}
+	}
+}

@@ -1,0 +1,12 @@
+namespace GameLogic
+{
+	/// <summary>
+	/// None is locked.
+	/// </summary>
+	public enum SublevelStateType
+	{
+		None,
+		Unlocked,
+		Completed
+	}
+}
