@@ -92,6 +92,8 @@ namespace UnityEngine {
                 var parts = g.components.Where(c => (c as Behaviour)?.enabled != false).Select(c => c.Part()).Where(p => p != null).ToList();
                 if (parts.Count > 0) {
                     lines.Add(PathOf(g.transform) + ": " + string.Join(" ", parts));
+                } else if (g.transform.childCount == 0 && g.components.Count == 1) {
+                    lines.Add(PathOf(g.transform));
                 }
             }
             if (GUILayout.Items.Count > 0) {
