@@ -35,7 +35,7 @@ namespace GameLogic {
         public virtual void OnUpdate(float elapse) {
             Visible.OnUpdate(elapse);
             SetCanvasGroupAlpha(Visible.ValueFloat);
-            if (Visible.IsZero()) {
+            if (!Visible.Value && Visible.IsZero()) {
                 SetActive(false);
             }
         }

@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using System.Linq;
 using GameLogic;
 using UnityEngine;
@@ -39,9 +41,43 @@ namespace GameLogic.Tests
 			Frames(20);
 		}
 
+		public void EnterLevelMenu()
+		{
+			Click("MainMenuPanelGui/PlayButton");
+			Click("DifficultyPanelGui/NormalButton");
+			Click("DifficultyPanelGui/OkButton");
+		}
+
+		public void Complete(int level, params int[] sublevels)
+		{
+			foreach (var sublevel in sublevels)
+			{
+				Data.ProfileManager.CompleteSublevel(new LevelNumber(new Index1<LevelSet>(level), new Index1<SublevelSet>(sublevel)), 3);
+			}
+		}
+
+		/// <summary>
+		/// What the game prints while the action runs: log lines and the sounds it plays.
+		/// </summary>
+		public static string Output(Action action)
+		{
+			var console = Console.Out;
+			var output = new StringWriter();
+			Console.SetOut(output);
+			try
+			{
+				action();
+			}
+			finally
+			{
+				Console.SetOut(console);
+			}
+			return output.ToString();
+		}
+
 		public string Line(string path)
 		{
-			return Screen.Split('\n').FirstOrDefault(line => line.StartsWith(path + ":"));
+			return Screen.Split('\n').FirstOrDefault(line => line == path || line.StartsWith(path + ":"));
 		}
 	}
 }
