@@ -13,7 +13,6 @@ namespace GameLogic {
         private readonly SettingsManager SettingsManager;
         private readonly ImageGui LockIcon;
         private readonly ImageGui Frame;
-        private readonly ImageGui PuzzleImage;
         private readonly ImageGui[] Star = new ImageGui[3];
         private readonly GameObjectGui Picture;
         private readonly List<PictureColorGui> PictureColorGuiList = new List<PictureColorGui>();
@@ -28,7 +27,6 @@ namespace GameLogic {
             LockIcon = new ImageGui(GetChild("LockIcon"));
             LockIcon.SetSprite("Gui/LockIcon");
             Frame = new ImageGui(GetChild("Frame"));
-            PuzzleImage = new ImageGui(GetChild("PuzzleImage"));
             for (var i = 0; i < Star.Length; i++) {
                 Star[i] = new ImageGui(GetChild("Star_" + (i + 1)));
                 Star[i].SetSprite("Gui/Star");
@@ -77,7 +75,7 @@ namespace GameLogic {
         }
 
         public void SetPuzzleImage() {
-            PuzzleImage.SetSprite(AssetBundleManager.Load<Sprite>("Puzzle/PuzzleImage" + LevelNumber.Level));
+            new ImageGui(GetChild("PuzzleImage")).SetSprite(AssetBundleManager.Load<Sprite>(PuzzleHelper.GetPuzzleImageName(LevelNumber.Level)));
         }
 
         public override void OnUpdate(float elapse) {
