@@ -1,7 +1,7 @@
+// Stand-in for the billing service: initialised, nothing bought. Only a test's own call to SetState
+// changes that.
 namespace GameLogic
 {
-	// Stand-in for the billing service: initialised, nothing bought. Only a test's own call to
-	// SetState changes that.
 	public class PurchaseManager
 	{
 		private bool Initialized = true;

@@ -1,11 +1,11 @@
+// Stand-in for the screens whose code is not part of this program: the mosaic game, the paywall and
+// the store. It logs what it was opened with and shows the screen's panel, whose close button leads
+// back to the level menu.
 using DataBaseLib;
 using UnityEngine;
 
 namespace GameLogic
 {
-	// Stand-in for the screens whose code is not part of this program: the mosaic game, the paywall
-	// and the store. It logs what it was opened with and shows the screen's panel, whose close
-	// button leads back to the level menu.
 	public class StandInState : State
 	{
 		private readonly GameObjectGui Panel;
