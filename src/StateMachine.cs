@@ -126,6 +126,7 @@ namespace GameLogic
 
 		public void SetStoreState(bool value)
 		{
+			LevelMenuController.RemoveStoreButtonJimJim();
 			RequestState(() => new StandInState(StateMachineData, this, "Store", value.ToString()), false, false, false);
 		}
 

@@ -198,8 +198,8 @@ namespace GameLogic.Tests
 			game.Click("LevelArrowPanelGui/RightArrowPanel/RightArrowButton");
 			Assert.NotNull(game.Line("LevelPanelGui/BottomRightPanel/StoreButton/AttentionIcon"));
 			Assert.Contains("bools=[IdleJimJim]", game.Line("LevelPanelGui/BottomRightPanel/StoreButton"));
-			LevelMenuController.RemoveStoreButtonJimJim();
-			game.Click("LevelPanelGui/DotPanel/PageDot_2");
+			game.Click("LevelPanelGui/BottomRightPanel/StoreButton");
+			game.Click("StorePanelGui/CloseButton");
 			Assert.NotNull(game.Line("LevelPanelGui/BottomRightPanel/StoreButton/AttentionIcon"));
 			Assert.DoesNotContain("IdleJimJim", game.Line("LevelPanelGui/BottomRightPanel/StoreButton"));
 		}
