@@ -101,11 +101,11 @@ namespace GameLogic
             SelectedRealCoord = selectedTile.RealCoord;
           }
         }
-        else if (Drag && !UnityEngine.Input.GetMouseButton(0))
-        {
-          Drag = false;
-          GridManager.HideSelection();
-        }
+      }
+      if (Drag && !UnityEngine.Input.GetMouseButton(0))
+      {
+        Drag = false;
+        GridManager.HideSelection();
       }
     }
   }

@@ -19,8 +19,8 @@ namespace GameLogic {
 
         public override void OnStartProcess() {
             var levelBox = LevelMenuFxController.LevelBoxContainerGui.LevelBoxGuiArray.Get(ShowLentaStateFxProcess.LevelNumber.Sublevel);
-            // The new star count is shown at the start, before the bursts that follow.
-            levelBox.ShowStar(ShowLentaStateFxProcess.StarNewCount, false);
+            // The old star count is shown at the start; the new one comes with the bursts.
+            levelBox.ShowStar(ShowLentaStateFxProcess.StarOldCount, false);
         }
 
         private void ShowSparcle() {

@@ -58,7 +58,11 @@ namespace GameLogic.Tests
 			game.Complete(1, 1, 2, 3);
 			var first = Game.Output(() => game.Click("LevelPanelGui/DotPanel/PageDot_1"));
 			Assert.Equal(new[] { "sound: Sound/CrystalUnlocked" }, Sounds(first));
-			first += Game.Output(() => game.Frames(300));
+			for (var frame = 0; frame < 300; frame++)
+			{
+				first += Game.Output(() => game.Frames(1));
+				Assert.True(first.Contains("StarGained") || game.Line("LevelBoxContainerGui/LevelBox_1/Star_1") == null);
+			}
 			Assert.Equal(new[]
 			{
 				"sound: Sound/CrystalUnlocked", "sound: Sound/StarGained",

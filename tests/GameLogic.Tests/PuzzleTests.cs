@@ -61,6 +61,9 @@ namespace GameLogic.Tests
 				Assert.Equal((at / 4 + at % 4 + k / 4 + k % 4) % 2 == 1, start[k].Contains("rot=180.00"));
 			}
 			Drag(game, 0, 5);
+			Drag(game, 0, -1);
+			Assert.Null(game.Line("Puzzle/Selection"));
+			Drag(game, 1);
 			Assert.Equal(start, Lines(game, "Mirror"));
 
 			for (var k = 0; k < 12; k++)
