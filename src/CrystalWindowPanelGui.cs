@@ -31,7 +31,7 @@ namespace GameLogic {
             foreach (var crystalIndex in CrystalButton.TraverseIndex()) {
                 CrystalButton[crystalIndex] = new AnimButtonGui(GetChild("CrystalButton" + crystalIndex));
                 // Each button shows its crystal in the settings palette slot.
-                CrystalButton[crystalIndex].SetSprite(ResourceReferenceManager.GetCrystalSpriteName(crystalIndex, GameplayHelper.SettingsPaletIndex));
+                CrystalButton[crystalIndex].SetSprite(ResourceReferenceManager.GetCrystalSpriteName(crystalIndex, GameplayHelper.SettingsPaletteIndex));
             }
         }
 

@@ -56,10 +56,10 @@ namespace GameLogic {
             return result;
         }
 
-        public override void OnUpdate(float elpase) {
-            base.OnUpdate(elpase);
-            OkButton.OnUpdate(elpase);
-            CancelButton.OnUpdate(elpase);
+        public override void OnUpdate(float elapse) {
+            base.OnUpdate(elapse);
+            OkButton.OnUpdate(elapse);
+            CancelButton.OnUpdate(elapse);
         }
     }
 }

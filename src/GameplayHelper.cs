@@ -8,10 +8,10 @@ namespace GameLogic
 		/// <summary>
 		/// Stages 1 up to this one are main stages.
 		/// </summary>
-		public static readonly Index1<SublevelSet> MainSubevelIndex = new Index1<SublevelSet>(3);
-		public static readonly Index1<SublevelSet> BonusSubevelIndex = new Index1<SublevelSet>(4);
-		public static readonly Index1<SublevelSet> PuzzleSubevelIndex = new Index1<SublevelSet>(5);
-		public static readonly Index1<PaletteSlot> SettingsPaletIndex = new Index1<PaletteSlot>(1);
+		public static readonly Index1<SublevelSet> MainSublevelIndex = new Index1<SublevelSet>(3);
+		public static readonly Index1<SublevelSet> BonusSublevelIndex = new Index1<SublevelSet>(4);
+		public static readonly Index1<SublevelSet> PuzzleSublevelIndex = new Index1<SublevelSet>(5);
+		public static readonly Index1<PaletteSlot> SettingsPaletteIndex = new Index1<PaletteSlot>(1);
 
 		public static void SetMainMenuState(IStateMachine stateMachine)
 		{
@@ -39,9 +39,9 @@ namespace GameLogic
 
 		public static SublevelType GetSublevelType(Index1<SublevelSet> sublevelIndex)
 		{
-			if (sublevelIndex <= MainSubevelIndex)
+			if (sublevelIndex <= MainSublevelIndex)
 				return SublevelType.Main;
-			return sublevelIndex == BonusSubevelIndex ? SublevelType.Bonus : SublevelType.Puzzle;
+			return sublevelIndex == BonusSublevelIndex ? SublevelType.Bonus : SublevelType.Puzzle;
 		}
 
 		/// <summary>

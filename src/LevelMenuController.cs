@@ -175,7 +175,7 @@ namespace GameLogic
 				var sublevelStarVisual = StateMachineData.ProfileManager.GetSublevelStarVisual(levelNumber);
 				// The puzzle stage never gets a star ribbon effect, and only a rise in stars is
 				// animated; a drop is synced without an effect.
-				if (sublevelIndex != GameplayHelper.PuzzleSubevelIndex &&
+				if (sublevelIndex != GameplayHelper.PuzzleSublevelIndex &&
 					sublevelStarVisual < sublevelStarLogic)
 				{
 					var fx = fxBuilder.Add(new ShowLentaFxProcess(levelNumber, sublevelStarVisual, sublevelStarLogic));
@@ -216,7 +216,7 @@ namespace GameLogic
 			// it currently points to, so the page dots catch up when that level is shown.
 			if (unlockedLevelVisual == LevelIndex && unlockedLevelLogic > LevelIndex)
 			{
-				StateMachineData.ProfileManager.SyncUnlockedlevel();
+				StateMachineData.ProfileManager.SyncUnlockedLevel();
 			}
 
 			foreach (var index in StateMachineData.ProfileManager.CurrentProfile.AchievementListLogic)
@@ -357,11 +357,11 @@ namespace GameLogic
 
 		public void OnLevelButtonClickInactive(Index1<SublevelSet> index)
 		{
-			if (index == GameplayHelper.BonusSubevelIndex)
+			if (index == GameplayHelper.BonusSublevelIndex)
 			{
 				((IStateMachineShowDialoguePanel)StateMachine).ShowMessagePanel(StateMachineData.GetLocalizedText(LocalizedTextType.LockedBonus1Message), MessagePanelGui.PanelSize.Small);
 			}
-			else if (index == GameplayHelper.PuzzleSubevelIndex)
+			else if (index == GameplayHelper.PuzzleSublevelIndex)
 			{
 				((IStateMachineShowDialoguePanel)StateMachine).ShowMessagePanel(StateMachineData.GetLocalizedText(LocalizedTextType.LockedBonus2Message), MessagePanelGui.PanelSize.Small);
 			}
@@ -392,12 +392,12 @@ namespace GameLogic
 			var levelNumber = LevelBoxContainerGui.LevelBoxGuiArray[index].LevelNumber;
 			// Stages up to the main index and the bonus stage open as mosaics; the puzzle stage
 			// opens as a puzzle. A stage matching neither does nothing.
-			if (levelNumber.Sublevel <= GameplayHelper.MainSubevelIndex ||
-				levelNumber.Sublevel == GameplayHelper.BonusSubevelIndex)
+			if (levelNumber.Sublevel <= GameplayHelper.MainSublevelIndex ||
+				levelNumber.Sublevel == GameplayHelper.BonusSublevelIndex)
 			{
 				GameplayHelper.SetMosaicState(StateMachine, StateMachineData.LevelDataBase.Get(levelNumber), false, false);
 			}
-			if (levelNumber.Sublevel == GameplayHelper.PuzzleSubevelIndex)
+			if (levelNumber.Sublevel == GameplayHelper.PuzzleSublevelIndex)
 			{
 				GameplayHelper.SetPuzzleState(StateMachine, levelNumber, PuzzleHelper.GetPuzzleStartSetting(StateMachineData.DataBase, levelNumber.Level));
 			}
@@ -418,7 +418,7 @@ namespace GameLogic
 				{
 					LevelBoxContainerGui.LevelBoxGuiArray[index].SetLevelData(StateMachineData.LevelDataBase.Get(levelNumber).LevelData);
 				}
-				if (levelNumber.Sublevel == GameplayHelper.PuzzleSubevelIndex)
+				if (levelNumber.Sublevel == GameplayHelper.PuzzleSublevelIndex)
 				{
 					LevelBoxContainerGui.LevelBoxGuiArray[index].SetPuzzleImage();
 				}
@@ -463,7 +463,7 @@ namespace GameLogic
 
 			foreach (var sublevelIndex in SetInfoHelper.SublevelSet)
 			{
-				SublebelCheatButtonGui(sublevelIndex, ref close);
+				SublevelCheatButtonGui(sublevelIndex, ref close);
 			}
 
 			if (GUILayout.Button("Complete All", GUILayout.Width(200f), GUILayout.Height(50f)))
@@ -496,7 +496,7 @@ namespace GameLogic
 
 		string Row = "5", Column = "8", Iteration = "100", ImageCount = "5", MatchCount = "2", HoleCount = "5";
 
-		private void SublebelCheatButtonGui(Index1<SublevelSet> sublevelIndex, ref bool close)
+		private void SublevelCheatButtonGui(Index1<SublevelSet> sublevelIndex, ref bool close)
 		{
 			var levelNumber = new LevelNumber(LevelIndex, sublevelIndex);
 			var sublevelStateType = StateMachineData.ProfileManager.GetSublevelStateTypeLogic(levelNumber);

@@ -74,11 +74,11 @@ namespace GameLogic
 		public void RefreshPageDot(bool skipProcess)
 		{
 			var currentLevel = StateMachineData.ProfileManager.CurrentProfile.CurrentLevelIndex;
-			var unlockedlevel = StateMachineData.ProfileManager.CurrentProfile.UnlockedLevelVisual;
+			var unlockedLevel = StateMachineData.ProfileManager.CurrentProfile.UnlockedLevelVisual;
 			foreach (var objectIndexPair in LevelPanelGui.PageDotGui.TraverseWithIndex())
 			{
 				objectIndexPair.Object.SetCurrent(
-					(objectIndexPair.Index <= unlockedlevel),
+					(objectIndexPair.Index <= unlockedLevel),
 					objectIndexPair.Index == currentLevel,
 					skipProcess);
 				// Ticked once with zero time so the new state is applied at once.

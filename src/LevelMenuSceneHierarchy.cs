@@ -18,7 +18,7 @@ namespace GameLogic
 			CenterGameObject = RenderHelper.Find("CenterGameObject");
 			// Keeps the center object's depth and scale equal to the grid values from
 			// SceneHierarchy.
-			CenterGameObject.transform.localPosition = new Vector3(0, 0, GridConer.z);
+			CenterGameObject.transform.localPosition = new Vector3(0, 0, GridCorner.z);
 			CenterGameObject.transform.localScale = GridScale;
 		}
 	}

@@ -11,7 +11,7 @@ namespace GameLogic {
         private readonly ImageGui Color;
         private readonly Index2<LevelGrid> CellCoord;
         private readonly Vector2 Position;
-        public PictureColorGui(ResourceReferenceManager resourceReferenceManager, Index1<CrystalSet> cristalIndex, Index1<PaletteSlot> paletteSlotIndex, GameObjectGui parent, Index2<LevelGrid> cellCoord, GameObject gameObject) : base(gameObject) {
+        public PictureColorGui(ResourceReferenceManager resourceReferenceManager, Index1<CrystalSet> crystalIndex, Index1<PaletteSlot> paletteSlotIndex, GameObjectGui parent, Index2<LevelGrid> cellCoord, GameObject gameObject) : base(gameObject) {
             ResourceReferenceManager = resourceReferenceManager;
             CellCoord = cellCoord;
             SetParent(parent);
@@ -21,10 +21,10 @@ namespace GameLogic {
             SetVirtualPosition(Position);
             Color = new ImageGui(GetChild("Color"));
             Color.SetActive(true);
-            Color.SetSprite(resourceReferenceManager.GetCrystalSpriteName(cristalIndex, paletteSlotIndex));
+            Color.SetSprite(resourceReferenceManager.GetCrystalSpriteName(crystalIndex, paletteSlotIndex));
         }
-        public static PictureColorGui Create(ResourceReferenceManager resourceReferenceManager, Index1<CrystalSet> cristalIndex, Index1<PaletteSlot> paletteSlotIndex, GameObjectGui parent, Index2<LevelGrid> cellCoord) {
-            return new PictureColorGui(resourceReferenceManager, cristalIndex, paletteSlotIndex, parent, cellCoord, RenderHelper.CreateGameObject("Gui/PictureColorGui"));
+        public static PictureColorGui Create(ResourceReferenceManager resourceReferenceManager, Index1<CrystalSet> crystalIndex, Index1<PaletteSlot> paletteSlotIndex, GameObjectGui parent, Index2<LevelGrid> cellCoord) {
+            return new PictureColorGui(resourceReferenceManager, crystalIndex, paletteSlotIndex, parent, cellCoord, RenderHelper.CreateGameObject("Gui/PictureColorGui"));
         }
 
         /// <summary>

@@ -84,7 +84,7 @@ namespace GameLogic
 			}
 		}
 
-		public void SyncUnlockedlevel()
+		public void SyncUnlockedLevel()
 		{
 			CurrentProfile.UnlockedLevelVisual = CurrentProfile.UnlockedLevelLogic;
 		}
@@ -102,7 +102,7 @@ namespace GameLogic
 			{
 				foreach (var sublevelIndex in SetInfoHelper.SublevelSet)
 				{
-					if (sublevelIndex <= GameplayHelper.MainSubevelIndex &&
+					if (sublevelIndex <= GameplayHelper.MainSublevelIndex &&
 						GetSublevelStateTypeLogic(new LevelNumber(levelIndex, sublevelIndex)) != SublevelStateType.Completed)
 						return false;
 				}
@@ -144,17 +144,17 @@ namespace GameLogic
 			sublevel.StateLogic = SublevelStateType.Completed;
 			sublevel.StarLogic = Math.Max(sublevel.StarLogic, star);
 
-			if (levelNumber.Sublevel < GameplayHelper.MainSubevelIndex)
+			if (levelNumber.Sublevel < GameplayHelper.MainSublevelIndex)
 			{
 				UnlockSublevel(new LevelNumber(levelNumber.Level, levelNumber.Sublevel.Plus(1)));
 			}
-			for (var index = SetInfoHelper.SublevelSet.MinIndex; index <= GameplayHelper.MainSubevelIndex; index = index.Plus(1))
+			for (var index = SetInfoHelper.SublevelSet.MinIndex; index <= GameplayHelper.MainSublevelIndex; index = index.Plus(1))
 			{
 				if (GetSublevelStateTypeLogic(new LevelNumber(levelNumber.Level, index)) != SublevelStateType.Completed)
 					return;
 			}
-			UnlockSublevel(new LevelNumber(levelNumber.Level, GameplayHelper.BonusSubevelIndex));
-			UnlockSublevel(new LevelNumber(levelNumber.Level, GameplayHelper.PuzzleSubevelIndex));
+			UnlockSublevel(new LevelNumber(levelNumber.Level, GameplayHelper.BonusSublevelIndex));
+			UnlockSublevel(new LevelNumber(levelNumber.Level, GameplayHelper.PuzzleSublevelIndex));
 
 			var nextLevelIndex = levelNumber.Level.Plus(1);
 			if (nextLevelIndex <= SetInfoHelper.LevelSet.MaxIndex && !IsLockedByPurchase(nextLevelIndex))

@@ -61,7 +61,7 @@ namespace GameLogic
       GridManager.HideSelection();
     }
 
-    protected override string GetPuzzleDesription()
+    protected override string GetPuzzleDescription()
     {
       return StateMachineData.GetLocalizedText(
         DataBaseLib.LocalizedTextType.Puzzle11_mameplayu_mirror_);

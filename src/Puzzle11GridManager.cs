@@ -12,7 +12,7 @@ namespace GameLogic
     public readonly Array2<RightCoord, Puzzle11TileRender> PuzzleTile;
     private readonly PuzzleTileSelection PuzzleTileSelection;
     private readonly Puzzle11Progress Progress;
-    private readonly PuzzleTileRender PuzzleBackgrounRender;
+    private readonly PuzzleTileRender PuzzleBackgroundRender;
 
     public Puzzle11GridManager(
       Puzzle11Progress puzzle11Progress,
@@ -21,12 +21,12 @@ namespace GameLogic
     {
       Progress = puzzle11Progress;
       PuzzleTile = new Array2<RightCoord, Puzzle11TileRender>(this.PuzzleProgress.SetInfoRight);
-      PuzzleBackgrounRender = CreateBackground(PuzzleTile.SetInfo,
+      PuzzleBackgroundRender = CreateBackground(PuzzleTile.SetInfo,
         PuzzleTileRender.MaterialType.Blue, puzzle11Progress.StartSettings.LevelIndex);
       // The background must not take clicks, or picking could return it instead of a tile.
-      PuzzleBackgrounRender.SetColliderEnabled(false);
+      PuzzleBackgroundRender.SetColliderEnabled(false);
       PuzzleTileSelection = new PuzzleTileSelection(PuzzleGameObject);
-      PuzzleTileSelection.Color = GameLogic.PuzzleTileSelection.GreedColor;
+      PuzzleTileSelection.Color = GameLogic.PuzzleTileSelection.GreenColor;
 
       foreach (var rightCoord in PuzzleTile.SetInfo)
       {

@@ -48,14 +48,14 @@ namespace GameLogic
     {
     }
 
-    protected override string GetPuzzleDesription()
+    protected override string GetPuzzleDescription()
     {
-      var desription =
+      var description =
         StateMachineData.GetLocalizedText(DataBaseLib.LocalizedTextType.Puzzle2_vybratiIRaspolojitM);
       // The localized text holds a {count} placeholder, which is filled with the number of tiles
       // per matching group.
-      desription = desription.Replace("{count}", StartSettings.MatchCount.ToString());
-      return desription;
+      description = description.Replace("{count}", StartSettings.MatchCount.ToString());
+      return description;
     }
     
     public override void OnUpdate(float elapse)
@@ -69,7 +69,7 @@ namespace GameLogic
       {
         // Solved tiles and tiles that refuse selection act as if the pointer were over nothing, so
         // no highlight and no click.
-        if (Progress.Solved[selectedTile.RightCoord] || !selectedTile.CanbeSelected())
+        if (Progress.Solved[selectedTile.RightCoord] || !selectedTile.CanBeSelected())
           selectedTile = null;
       }
       if (selectedTile != null)

@@ -6,7 +6,7 @@ namespace GameLogic
   {
     private readonly Array2<RightCoord, Puzzle2TileRender> PuzzleTile;
     private readonly PuzzleTileSelection PuzzleTileSelection;
-    private readonly PuzzleTileRender PuzzleBackgrounRender;
+    private readonly PuzzleTileRender PuzzleBackgroundRender;
 
     public Puzzle2GridManager
       (Puzzle2Progress puzzle2Progress, AssetBundleManager assetBundleManager)
@@ -14,11 +14,11 @@ namespace GameLogic
     {
       PuzzleTile = new Array2<RightCoord, Puzzle2TileRender>(this.PuzzleProgress.SetInfo);
 
-      PuzzleBackgrounRender = CreateBackground(PuzzleTile.SetInfo,
+      PuzzleBackgroundRender = CreateBackground(PuzzleTile.SetInfo,
         PuzzleTileRender.MaterialType.Unlit, puzzle2Progress.StartSettings.LevelIndex);
 
       PuzzleTileSelection = new PuzzleTileSelection(PuzzleGameObject);
-      PuzzleTileSelection.Color = GameLogic.PuzzleTileSelection.GreedColor;
+      PuzzleTileSelection.Color = GameLogic.PuzzleTileSelection.GreenColor;
 
       // Each render is built from the tile value stored at the same coordinate.
       foreach (Index2<RightCoord> coord in PuzzleTile.TraverseIndex())

@@ -24,7 +24,7 @@ namespace GameLogic
     /// <summary>
     /// Only a closed tile can be picked.
     /// </summary>
-    public bool CanbeSelected()
+    public bool CanBeSelected()
     {
       return !Opened;
     }

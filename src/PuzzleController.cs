@@ -76,14 +76,14 @@ namespace GameLogic
 
     protected bool Enable
     {
-      get { return !Won && !PuzzleHelpPanelGui.IsVisble(); }
+      get { return !Won && !PuzzleHelpPanelGui.IsVisible(); }
     }
 
     protected abstract TProgress ConstructPuzzleProgress(Random random, TSettings startSettings);
     protected abstract TGridManager ConstructGridManager(TProgress progress);
     protected abstract TFx ConstructPuzzleFxController(TGridManager gridManager);
     protected abstract void OnWin();
-    protected abstract string GetPuzzleDesription();
+    protected abstract string GetPuzzleDescription();
 
     public void OnEnter()
     {
@@ -134,7 +134,7 @@ namespace GameLogic
 
     public void OnBookButtonClick()
     {
-      PuzzleHelpPanelGui.Show(GetPuzzleDesription());
+      PuzzleHelpPanelGui.Show(GetPuzzleDescription());
       ZtmlPanelGui.SetVisible(true, false);
     }
 

@@ -7,7 +7,7 @@ namespace GameLogic
   /// </summary>
   public class PuzzleTileSelection
   {
-    public static readonly Color GreedColor = Color.green;
+    public static readonly Color GreenColor = Color.green;
     private readonly GameObject GameObject;
     private PuzzleTileRender PuzzleTile;
     private float Z;

@@ -7,7 +7,7 @@ namespace Assets.Scripts.UIHelpers
 	/// </summary>
 	public class SceneHierarchy
 	{
-		protected readonly Vector3 GridConer = new Vector3(0, 0, 10);
+		protected readonly Vector3 GridCorner = new Vector3(0, 0, 10);
 		protected readonly Vector3 GridScale = Vector3.one;
 	}
 }

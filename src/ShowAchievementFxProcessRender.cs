@@ -22,7 +22,7 @@ namespace GameLogic {
         /// The process lives as long as the achievement panel stays visible.
         /// </summary>
         public override void OnUpdateProcess(float elapse) {
-            if(!LevelMenuFxController.AchievementPanelGui.IsVisble()) {
+            if(!LevelMenuFxController.AchievementPanelGui.IsVisible()) {
                 SetNeedDestroy();
             }
         }

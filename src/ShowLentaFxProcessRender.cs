@@ -12,7 +12,7 @@ namespace GameLogic {
         private IFxObject FxObject1;
         private IFxObject FxObject2;
         private IFxObject FxObject3;
-        private bool NeedShowSparcle = true;
+        private bool NeedShowSparkle = true;
         public ShowLentaFxProcessRender(ILevelMenuFxController levelMenuFxController, ShowLentaFxProcess stateFxProcess) : base(levelMenuFxController, stateFxProcess) {
             ShowLentaStateFxProcess = stateFxProcess;
         }
@@ -23,19 +23,19 @@ namespace GameLogic {
             levelBox.ShowStar(ShowLentaStateFxProcess.StarOldCount, false);
         }
 
-        private void ShowSparcle() {
+        private void ShowSparkle() {
             var levelBox = LevelMenuFxController.LevelBoxContainerGui.LevelBoxGuiArray.Get(ShowLentaStateFxProcess.LevelNumber.Sublevel);
             levelBox.ShowStar(ShowLentaStateFxProcess.StarNewCount, false);
-            ShowSparcle(ref FxObject1, 1, levelBox);
-            ShowSparcle(ref FxObject2, 2, levelBox);
-            ShowSparcle(ref FxObject3, 3, levelBox);
+            ShowSparkle(ref FxObject1, 1, levelBox);
+            ShowSparkle(ref FxObject2, 2, levelBox);
+            ShowSparkle(ref FxObject3, 3, levelBox);
             SoundManager.Instance.Play(SoundType.StarGained);
         }
 
         /// <summary>
         /// A burst is made only for stars gained now: old 1, new 3 gives bursts for stars 2 and 3.
         /// </summary>
-        private  void ShowSparcle(ref IFxObject fxObject, int star, LevelBoxGui levelBox) {
+        private  void ShowSparkle(ref IFxObject fxObject, int star, LevelBoxGui levelBox) {
             if(ShowLentaStateFxProcess.StarOldCount < star && ShowLentaStateFxProcess.StarNewCount >= star) {
                 var startPosition = levelBox.GetStarPosition(star);
                 startPosition.z -= 1;
@@ -47,9 +47,9 @@ namespace GameLogic {
             Time += elapse;
             // The bursts fire once, 0.35 seconds in; the flag stops them repeating on later
             // frames.
-            if(Time > 0.35f && NeedShowSparcle) { //Анимацию звезн показываем, когда близко звезды
-                ShowSparcle();
-                NeedShowSparcle = false;
+            if(Time > 0.35f && NeedShowSparkle) { //Анимацию звезн показываем, когда близко звезды
+                ShowSparkle();
+                NeedShowSparkle = false;
             }
             if(Time > 1) {                                      //Завершаем обработку события
                 Finish();

@@ -21,7 +21,7 @@ namespace GameLogic {
             SetVisible(false);
         }
 
-        public bool IsVisble() {
+        public bool IsVisible() {
             return Visible.Value;
         }
 
