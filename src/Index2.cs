@@ -3,7 +3,7 @@ using System;
 namespace GameLogic
 {
 	/// <summary>
-	/// Cell of a two-dimensional set, counted from 0. Value1 is the row and Value2 the column.
+	/// Cell of a two-dimensional set, counted from 0.
 	/// </summary>
 	public struct Index2<TSet>
 	{
@@ -15,9 +15,6 @@ namespace GameLogic
 			Row = row;
 			Column = column;
 		}
-
-		public int Value1 { get { return Row; } }
-		public int Value2 { get { return Column; } }
 
 		public Index2<TOther> ToOtherIndex<TOther>()
 		{

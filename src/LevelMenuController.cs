@@ -338,7 +338,7 @@ namespace GameLogic
                 var lockStatus = StateMachineData.ProfileManager.GetLockStatusVisual(LevelIndex);
                 if (lockStatus == LockStatus.LockedByLevel)
                 {
-                    ((IStateMachineShowDialoguePanel)StateMachine).ShowMessagePanel(StateMachineData.GetLocalizedText(LocalizedTextType.LockedLevelMessage), MessagePanelGui.PanelSize.Small);
+                    StateMachine.ShowMessagePanel(StateMachineData.GetLocalizedText(LocalizedTextType.LockedLevelMessage), MessagePanelGui.PanelSize.Small);
                 }
                 else if (lockStatus == LockStatus.LockedByPurchase)
                 {
@@ -347,7 +347,7 @@ namespace GameLogic
             }
             else
             {
-                ((IStateMachineShowDialoguePanel)StateMachine).ShowMessagePanel(StateMachineData.GetLocalizedText(LocalizedTextType.LockedLevelMessage), MessagePanelGui.PanelSize.Small);
+                StateMachine.ShowMessagePanel(StateMachineData.GetLocalizedText(LocalizedTextType.LockedLevelMessage), MessagePanelGui.PanelSize.Small);
             }
 		}
 
@@ -359,15 +359,15 @@ namespace GameLogic
 		{
 			if (index == GameplayHelper.BonusSublevelIndex)
 			{
-				((IStateMachineShowDialoguePanel)StateMachine).ShowMessagePanel(StateMachineData.GetLocalizedText(LocalizedTextType.LockedBonus1Message), MessagePanelGui.PanelSize.Small);
+				StateMachine.ShowMessagePanel(StateMachineData.GetLocalizedText(LocalizedTextType.LockedBonus1Message), MessagePanelGui.PanelSize.Small);
 			}
 			else if (index == GameplayHelper.PuzzleSublevelIndex)
 			{
-				((IStateMachineShowDialoguePanel)StateMachine).ShowMessagePanel(StateMachineData.GetLocalizedText(LocalizedTextType.LockedBonus2Message), MessagePanelGui.PanelSize.Small);
+				StateMachine.ShowMessagePanel(StateMachineData.GetLocalizedText(LocalizedTextType.LockedBonus2Message), MessagePanelGui.PanelSize.Small);
 			}
 			else
 			{
-				((IStateMachineShowDialoguePanel)StateMachine).ShowMessagePanel(StateMachineData.GetLocalizedText(LocalizedTextType.LockedCommonMessage), MessagePanelGui.PanelSize.Small);
+				StateMachine.ShowMessagePanel(StateMachineData.GetLocalizedText(LocalizedTextType.LockedCommonMessage), MessagePanelGui.PanelSize.Small);
 			}
 		}
 
@@ -566,7 +566,7 @@ namespace GameLogic
 			// opens.
 			if (!StateMachineData.PurchaseManager.IsInitialized())
 			{
-				((IStateMachineShowDialoguePanel)StateMachine).ShowMessagePanel(StateMachineData.GetLocalizedText(LocalizedTextType.PaywallServiceNotAvailable), MessagePanelGui.PanelSize.Small);
+				StateMachine.ShowMessagePanel(StateMachineData.GetLocalizedText(LocalizedTextType.PaywallServiceNotAvailable), MessagePanelGui.PanelSize.Small);
 				return;
 			}
 			StateMachine.SetPaywallState();

@@ -17,7 +17,7 @@ namespace GameLogic {
             SetParent(parent);
             // Column maps to x and row to negative y at 10 units per cell, so row 2, column 3 sits
             // at (30, -20).
-            Position = new Vector2(cellCoord.Value2, -cellCoord.Value1) * 10;
+            Position = new Vector2(cellCoord.Column, -cellCoord.Row) * 10;
             SetVirtualPosition(Position);
             Color = new ImageGui(GetChild("Color"));
             Color.SetActive(true);
