@@ -480,15 +480,13 @@ namespace GameLogic
 
 			if (StateMachineData.CheatManager.SuperCheatEnabled)
 			{
+				// Int32.Parse throws on text that is not a number; the settings are built only
+				// when the button is pressed.
+				OnGuiPuzzle("Puzzle 10 ()", () => new Puzzle10StartSettings(100, Int32.Parse(Row), Int32.Parse(Column), LevelIndex), () =>
 				{
-					// Int32.Parse throws on text that is not a number; the settings are built only
-					// when the button is pressed.
-					OnGuiPuzzle("Puzzle 10 ()", () => new Puzzle10StartSettings(100, Int32.Parse(Row), Int32.Parse(Column), LevelIndex), () =>
-					{
-						OnGuiField("Row ", ref Row);
-						OnGuiField("Column ", ref Column);
-					});
-				}
+					OnGuiField("Row ", ref Row);
+					OnGuiField("Column ", ref Column);
+				});
 			}
 
 			return close;
@@ -525,7 +523,7 @@ namespace GameLogic
 				if (startSettings != null)
 				{
 					// Always starts the puzzle as level 1, stage 1, whatever level is open.
-					GameplayHelper.SetPuzzleState(StateMachine, new LevelNumber(new Index1<LevelSet>(1), new Index1<SublevelSet>(1)), startSettings);
+					GameplayHelper.SetPuzzleState(StateMachine, new LevelNumber(SetInfoHelper.LevelSet.MinIndex, SetInfoHelper.SublevelSet.MinIndex), startSettings);
 				}
 			}
 

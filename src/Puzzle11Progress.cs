@@ -87,11 +87,10 @@ namespace GameLogic
       CheckComplete();
 
       var moveResult = new MoveResult();
-      var mirrorMovePuzzleFxProcess =
-        moveResult.Add(new MirrorMovePuzzleFxProcess(index1, index2));
+      moveResult.Add(new MirrorMovePuzzleFxProcess(index1, index2));
       // The 0.333s timeout matches the flip animation length, which keeps the next move blocked
       // until the flip ends.
-      var timeoutFxProcess = moveResult.Add(new TimeoutFxProcess(0.333f,
+      moveResult.Add(new TimeoutFxProcess(0.333f,
         GameLogic.FxProcess.GroupType.PuzzleSimple));
       return moveResult;
     }
@@ -101,9 +100,8 @@ namespace GameLogic
       return 
         Array.TraverseWithIndex().All(pair =>
         {
-          var r = pair.Object;
           // Complete when every tile's real cell equals its own right coordinate.
-          return r.ToOtherIndex<RightCoord>() == pair.Index;
+          return pair.Object.ToOtherIndex<RightCoord>() == pair.Index;
         });
     }
   }

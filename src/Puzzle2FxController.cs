@@ -25,13 +25,11 @@ namespace GameLogic
         return new PuzzleFxProcessRender<Puzzle2GridManager>(this, fxProcess);
       if (fxProcess is OpenPuzzleFxProcess)
       {
-        var openPuzzleFxProcess = fxProcess as OpenPuzzleFxProcess;
-        return new OpenPuzzleFxProcessRender(this, openPuzzleFxProcess);
+        return new OpenPuzzleFxProcessRender(this, fxProcess as OpenPuzzleFxProcess);
       }
       if (fxProcess is ClosePuzzleFxProcess)
       {
-        var closePuzzleFxProcess = fxProcess as ClosePuzzleFxProcess;
-        return new ClosePuzzleFxProcessRender(this, closePuzzleFxProcess);
+        return new ClosePuzzleFxProcessRender(this, fxProcess as ClosePuzzleFxProcess);
       }
       // Unknown process types fall back to the base handling, for example timeouts.
       return base.GetFxProcessRender(fxProcess);
@@ -41,8 +39,8 @@ namespace GameLogic
     {
       if (fxProcess is HidePuzzleFxProcess)
       {
-        var fxProcess1 = fxProcess as HidePuzzleFxProcess;
-        foreach (var tilePosition in fxProcess1.TilePositionList)
+        var hidePuzzleFxProcess = fxProcess as HidePuzzleFxProcess;
+        foreach (var tilePosition in hidePuzzleFxProcess.TilePositionList)
           GridManager.HidePuzzleTile(tilePosition);
         // One sound plays per hide batch, not one per tile.
         SoundManager.Instance.Play(DataBaseLib.SoundType.Puzzle6DelEffect);
